@@ -8,6 +8,7 @@ namespace Obsalin
 
     public partial class FrmTrOpensooqComSetting : UIEditForm
     {
+        internal const string PasswordKey = "D9AIOVG953JY5PKDPJI";
         private AppSession Session;
         private bool SdhInit = false;
 
@@ -94,7 +95,7 @@ namespace Obsalin
             PhoneFormat.SelectedIndex = PhoneFormat.FindStringExact(cfg.PhoneFormat);
             if (!string.IsNullOrEmpty(cfg.Password))
             {
-                Password.Text = Extensions.DecryptRSA(cfg.Password, "D9AIOVG953JY5PKDPJI");
+                Password.Text = Extensions.DecryptRSA(cfg.Password, PasswordKey);
             }
 
             IsSaveOnlyHasPhone.Checked = cfg.IsSaveOnlyHasPhone;
@@ -107,6 +108,32 @@ namespace Obsalin
             IntervalDetailMax.Text = cfg.IntervalDetailMax.ToString();
 
             FilterUrls.Text = cfg.FilterUrls;
+        }
+
+        /// <summary>
+        /// On OK, writes the values that SetCfg shows and no handler saves; an interval that is not a
+        /// whole number keeps the dialog open and changes nothing.
+        /// </summary>
+        protected override bool CheckData()
+        {
+            UITextBox[] boxes = { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax };
+            int[] seconds = new int[boxes.Length];
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                if (!int.TryParse(boxes[i].Text, out seconds[i])) return false;
+            }
+
+            AppSettings cfg = Session.Cfg;
+            cfg.Username = Username.Text;
+            cfg.Password = Extensions.EncryptRSA(Password.Text, PasswordKey);
+            cfg.IntervalListMin = seconds[0];
+            cfg.IntervalListMax = seconds[1];
+            cfg.IntervalNextPageMin = seconds[2];
+            cfg.IntervalNextPageMax = seconds[3];
+            cfg.IntervalDetailMin = seconds[4];
+            cfg.IntervalDetailMax = seconds[5];
+            cfg.FilterUrls = FilterUrls.Text;
+            return true;
         }
 
         public void TranslateForm()

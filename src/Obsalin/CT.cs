@@ -1,0 +1,22 @@
+/*
+ * The texts the forms show, one shared instance through BaseConfig<CT>.Current.
+ */
+namespace Obsalin
+{
+    public class CT : Sunny.UI.BaseConfig<CT>
+    {
+        public string Options { get; set; } = "Options";
+        public string Filters { get; set; } = "Filters";
+        public string Login { get; set; } = "Login";
+        public string Username { get; set; } = "Username";
+        public string Password { get; set; } = "Password";
+        public string IsSaveOnlyHasPhone { get; set; } = "Save only sellers with a phone";
+        public string Interval { get; set; } = "Intervals";
+        public string GetDetail { get; set; } = "Get detail";
+        public string NextPage { get; set; } = "Next page";
+        public string Seconds { get; set; } = "seconds";
+        public string FilterBlockedUrls { get; set; } = "Blocked URLs (one a line)";
+        public string ResetDefault { get; set; } = "Reset to default";
+        public string PhoneInitial { get; set; } = "Phone initials";
+    }
+}
