@@ -8,7 +8,7 @@ namespace Obsalin
 
     public partial class FrmTrOpensooqComSetting : UIEditForm
     {
-        internal const string PasswordKey = "D9AIOVG953JY5PKDPJI";
+        public const string PasswordKey = "D9AIOVG953JY5PKDPJI";
         private AppSession Session;
         private bool SdhInit = false;
 
