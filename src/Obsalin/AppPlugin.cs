@@ -25,7 +25,7 @@ namespace Obsalin
 		public string Name()
 		{
 			// The name joins the account code and id with a separator from SERT.
-			return Account.Code + global::Module1.SERT("ꁿ", 653500494) + Account.Id;
+			return Account.Code + Module1.SERT("ꁿ", 653500494) + Account.Id;
 		}
 
 		public FrmTemplate PluginForm()
@@ -35,7 +35,7 @@ namespace Obsalin
 
 		public void Stop()
 		{
-			((System.Windows.Forms.Form)FrmPlugin).Close();
+			FrmPlugin.Close();
 		}
 
 		public void ResetCount()

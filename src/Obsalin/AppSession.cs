@@ -56,8 +56,8 @@ namespace Obsalin
 	IsDebug = false;
 	IsLoadImage = false;
 	// Page and scroll counters are 1-based and start at 1, not 0.
-	Page = 0 + 1;
-	ScrollKe = 0 + 1;
+	Page = 1;
+	ScrollKe = 1;
 	IsProcessing = false;
 	IsStopScroll = false;
 
