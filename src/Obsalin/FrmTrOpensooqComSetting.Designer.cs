@@ -51,7 +51,7 @@ namespace Obsalin
             Tab1.BringToFront();
             ClientSize = new Size(500, 420);
 
-            Load += FrmInstagramSetting_Load;
+            Load += FrmTrOpensooqComSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             BtnReset.Click += BtnReset_Click;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

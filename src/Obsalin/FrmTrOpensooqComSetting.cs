@@ -64,7 +64,7 @@ namespace Obsalin
             if (SdhInit) SetFilterPhoneInitial();
         }
 
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmTrOpensooqComSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
             SdhInit = true;
@@ -168,15 +168,14 @@ namespace Obsalin
                 this.Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    string format = PhoneFormat.Text;
-                    string searchKey = StringHelper.GetBetween(format, "🤩", "😍");
+                    string searchKey = StringHelper.GetBetween(PhoneFormat.Text, "🤩", "😍");
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        var format2 = FilterPhoneInitial.Text.Split("😆", StringSplitOptions.None);
+                        var initials = FilterPhoneInitial.Text.Split("😆", StringSplitOptions.None);
                         var list = new List<string>();
 
-                        foreach (var f in format2)
+                        foreach (var f in initials)
                         {
                             list.Add(searchKey + f + "😜");
                         }
@@ -187,7 +186,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                App.Debug("" + ex.Message, "[][][]");
+                App.Debug(ex.Message, "[][][]");
             }
             FilterPhoneInitialInfo.Text = result + "🤣" + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial;
         }
