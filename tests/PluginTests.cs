@@ -55,7 +55,7 @@ public class PluginTests
     static void Login(AppSettings cfg, string password)
     {
         cfg.Username = "demo";
-        cfg.Password = Extensions.EncryptRSA(password, FrmTrOpensooqComSetting.PasswordKey);
+        cfg.Password = Extensions.EncryptAes(password, FrmTrOpensooqComSetting.PasswordKey);
     }
 
     static UITextBox Box(FrmTrOpensooqComSetting dialog, string name) =>

@@ -1,6 +1,6 @@
 /*
- * String helpers. EncryptRSA and DecryptRSA keep their names but use a symmetric cipher (AES) keyed
- * from the passphrase: Base64 of a random IV followed by the cipher text.
+ * String helpers. EncryptAes and DecryptAes use AES keyed from the passphrase: Base64 of a random
+ * IV followed by the cipher text.
  */
 using System;
 using System.Linq;
@@ -16,7 +16,7 @@ namespace Obsalin
             return text.Split(new[] { separator }, options);
         }
 
-        public static string EncryptRSA(this string text, string key)
+        public static string EncryptAes(this string text, string key)
         {
             using (Aes aes = Cipher(key))
             {
@@ -26,7 +26,7 @@ namespace Obsalin
             }
         }
 
-        public static string DecryptRSA(this string text, string key)
+        public static string DecryptAes(this string text, string key)
         {
             byte[] data = Convert.FromBase64String(text);
             using (Aes aes = Cipher(key))

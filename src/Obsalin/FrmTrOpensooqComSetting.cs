@@ -95,7 +95,7 @@ namespace Obsalin
             PhoneFormat.SelectedIndex = PhoneFormat.FindStringExact(cfg.PhoneFormat);
             if (!string.IsNullOrEmpty(cfg.Password))
             {
-                Password.Text = Extensions.DecryptRSA(cfg.Password, PasswordKey);
+                Password.Text = Extensions.DecryptAes(cfg.Password, PasswordKey);
             }
 
             IsSaveOnlyHasPhone.Checked = cfg.IsSaveOnlyHasPhone;
@@ -125,7 +125,7 @@ namespace Obsalin
 
             AppSettings cfg = Session.Cfg;
             cfg.Username = Username.Text;
-            cfg.Password = Extensions.EncryptRSA(Password.Text, PasswordKey);
+            cfg.Password = Extensions.EncryptAes(Password.Text, PasswordKey);
             cfg.IntervalListMin = seconds[0];
             cfg.IntervalListMax = seconds[1];
             cfg.IntervalNextPageMin = seconds[2];

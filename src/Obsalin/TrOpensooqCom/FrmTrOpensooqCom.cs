@@ -83,7 +83,7 @@ namespace Obsalin.TrOpensooqCom
                         var login = new FormUrlEncodedContent(new Dictionary<string, string>
                         {
                             ["username"] = cfg.Username,
-                            ["password"] = Extensions.DecryptRSA(cfg.Password, FrmTrOpensooqComSetting.PasswordKey)
+                            ["password"] = Extensions.DecryptAes(cfg.Password, FrmTrOpensooqComSetting.PasswordKey)
                         });
                         HttpResponseMessage response = await client.PostAsync(site + "/login", login);
                         if (!response.IsSuccessStatusCode)
